@@ -213,7 +213,7 @@ namespace UnityEngine
         }
 
         //by name, public or not, as Unity sends its messages; none to what Destroy took out
-        public static void Send(Component c, string message, params object[] args)
+        internal static void Send(Component c, string message, params object[] args)
         {
             MethodInfo m = c.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             if (m != null && scene.Contains(c.gameObject))
