@@ -39,10 +39,12 @@ public class PlayerPlant : MonoBehaviour
             if (collision.CompareTag("Plant") && collision.Equals(plants[i].GetComponent<BoxCollider2D>()) && PlantManager.instancePlant.plants[i].GetComponent<Animator>().GetInteger("kind") == 0)
             {
                 isPlant = true;
+                isHavent = false;
                 this.i = i;
             }else if (collision.CompareTag("Plant") && collision.Equals(plants[i].GetComponent<BoxCollider2D>()) && PlantManager.instancePlant.plants[i].GetComponent<Animator>().GetInteger("time") >= 7)
             {
                 isHavent = true;
+                isPlant = false;
                 this.i = i;
             }
         }

@@ -121,7 +121,13 @@ public class JobTests
     {
         farm.Play("d space w space");
         Assert.Equal(1, Plot(0).GetInteger("time"));
-        farm.Play("w d d d d a d a d a a a a space");
+        farm.Play("w d d d d a d a d a a a a");
+        //an empty plot beside the ripe one: one press plants it, the next harvests
+        farm.plots[1].transform.position = new Vector3(2.6f, 0, 0);
+        farm.Play("w space");
+        Assert.Equal(7, Plot(0).GetInteger("time"));
+        Assert.Equal(2, Plot(1).GetInteger("kind"));
+        farm.Play("space");
         Assert.Equal(0, Plot(0).GetInteger("kind"));
         Assert.Equal(0, Plot(0).GetInteger("time"));
         Assert.Equal(0, PlantManager.instancePlant.dayPlants[0]);
