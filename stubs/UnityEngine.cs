@@ -33,8 +33,6 @@ namespace UnityEngine
 
     public enum KeyCode { Space }
 
-    public class GraphicsBuffer { }
-
     public static class Mathf
     {
         public static float Abs(float f) => Math.Abs(f);
