@@ -10,7 +10,7 @@ public class PlayerPlant : MonoBehaviour
 
     //可以种/收
     public bool isPlant;
-    public bool isHavent;
+    public bool isHarvest;
 
     //玩家旁植物序号
     public int i;
@@ -23,7 +23,7 @@ public class PlayerPlant : MonoBehaviour
     void Update()
     {
         clickPlant();
-        clickHavent();
+        clickHarvest();
     }
 
     private void FixedUpdate()
@@ -39,11 +39,11 @@ public class PlayerPlant : MonoBehaviour
             if (collision.CompareTag("Plant") && collision.Equals(plants[i].GetComponent<BoxCollider2D>()) && PlantManager.instancePlant.plants[i].GetComponent<Animator>().GetInteger("kind") == 0)
             {
                 isPlant = true;
-                isHavent = false;
+                isHarvest = false;
                 this.i = i;
             }else if (collision.CompareTag("Plant") && collision.Equals(plants[i].GetComponent<BoxCollider2D>()) && PlantManager.instancePlant.plants[i].GetComponent<Animator>().GetInteger("time") >= 7)
             {
-                isHavent = true;
+                isHarvest = true;
                 isPlant = false;
                 this.i = i;
             }
@@ -61,13 +61,13 @@ public class PlayerPlant : MonoBehaviour
             i = -1;
         }
     }
-    public void clickHavent()
+    public void clickHarvest()
     {
-        if (Input.GetKeyDown(KeyCode.Space) && isHavent)
+        if (Input.GetKeyDown(KeyCode.Space) && isHarvest)
         {
             anim.SetBool("isDo", true);
             PlantManager.instancePlant.Harvest(i);
-            isHavent = false;
+            isHarvest = false;
             i = -1;
         }
     }
@@ -75,7 +75,7 @@ public class PlayerPlant : MonoBehaviour
     //离开区域后状态
     public void OnTriggerExit2D(Collider2D collision)
     {
-        isHavent = false;
+        isHarvest = false;
         isPlant = false;
     }
 }
